@@ -1,0 +1,69 @@
+using Microsoft.AspNetCore.Components;
+using System.Net.Http.Json;
+using Npgsql;
+using System;
+using WF_WebAdmin.Model;
+
+
+namespace WF_WebAdmin.Pages
+{
+    [Route("/deleteuser")]
+
+    public partial class DeleteUser
+    {
+        [Inject] public HttpClient? Http { get; set; }
+
+        // on utilise HttpClient et on injecte NavigationManager pour charger des données de fake-data.json dans wwwroot
+        [Inject] public NavigationManager? NavigationManager { get; set; }
+        private List<User>? users;
+
+        protected override async Task OnInitializedAsync()
+        {
+            users = await Http.GetFromJsonAsync<List<User>>(NavigationManager.BaseUri + "fake-dataUsers.json");
+        }
+
+        private bool showPopupDelete = false;
+        private User? userToDelete = null;
+        private void ShowConfirmation(User user)
+        {
+            userToDelete = user;
+            showPopupDelete = true;
+        }
+        private async Task RemoveUser()
+        {
+            if (userToDelete != null)
+            {
+                users.RemoveAll(u => u.Name == userToDelete.Name);
+                ClosePopup();
+            }
+        }
+
+        private bool showPopupAdmin = false;
+        private User? userToAdmin = null;
+        private void ClosePopup()
+        {
+            showPopupDelete = false;
+            showPopupAdmin = false;
+        }
+
+        private void ShowConfirmationAdmin(User user)
+        {
+            userToAdmin = user;
+            showPopupAdmin = true;
+        }
+
+        private async Task Admin()
+        {
+            if (userToAdmin.IsAdmin == false)
+            {
+                userToAdmin.IsAdmin = true;
+                ClosePopup();
+            }
+            else
+            {
+                userToAdmin.IsAdmin = false;
+                ClosePopup();
+            }
+        }
+    }
+}

@@ -1,0 +1,51 @@
+using WF_WebAdmin.Model;
+using Microsoft.AspNetCore.Components;
+using Microsoft.AspNetCore.Components.Forms;
+using System.ComponentModel.DataAnnotations;
+using System;
+using System.Net.Http.Json;
+
+namespace WF_WebAdmin.Pages
+{
+    [Route("/")]
+    public partial class Login
+    {
+        private UserLogin userLogin = new UserLogin();
+        [Inject] public UserLogin? uLogin { get; set; }
+        [Inject] public HttpClient? Http { get; set; }
+
+        // on utilise HttpClient et on injecte NavigationManager pour charger des données de fake-data.json dans wwwroot
+        [Inject] public NavigationManager? NavigationManager { get; set; }
+        private string? ErrorConnexion;
+        private List<UserLogin>? usersConnexion;
+
+        protected override async Task OnInitializedAsync()
+        {
+            usersConnexion = await Http.GetFromJsonAsync<List<UserLogin>>(NavigationManager.BaseUri + "fake-dataUsers.json");
+        }
+
+        public void validlogin()
+        {
+            if (!String.IsNullOrEmpty(userLogin.Name) || !String.IsNullOrEmpty(userLogin.Mdp))
+            {
+                foreach (var u in usersConnexion)
+                {
+                    if (userLogin.Name == u.Name && userLogin.Mdp == u.Mdp)
+                    {
+                        if (u.IsAdmin)
+                        {
+                            uLogin.Id = u.Id;
+                            uLogin.Name = u.Name;
+                            uLogin.Image = u.Image;
+
+                            NavigationManager.NavigateTo(NavigationManager.BaseUri + "/accueil");
+                            return;
+                        }
+                        else { ErrorConnexion = "Connexion échouée, le nom ou le mot de passe sont incorrectes"; }
+                    }
+                    else { ErrorConnexion = "Connexion échouée, le nom ou le mot de passe sont incorrectes"; }
+                }
+            }
+        }
+    }
+}
