@@ -1,5 +1,6 @@
 using Microsoft.AspNetCore.Components;
 using WF_WebAdmin.Model;
+using WF_WebAdmin.Converter;
 using System.Net.Http.Json;
 
 namespace WF_WebAdmin.Service {
@@ -10,5 +11,17 @@ namespace WF_WebAdmin.Service {
 
     [Inject] public NavigationManager? NavigationManager { get; set; }
 
+    public Task<QuoteDTO> AddQuoteAsync(Quote quote) {
+      return Task.FromResult(new QuoteExtension().QuoteToDTO(quote));
+    }
+    public Task RemoveQuote(Quote quote) {
+      return Task.CompletedTask;
+    }
+    public Task validQuote(Quote quote) {
+      return Task.CompletedTask;
+    }
+    public Task updateQuote(Quote quote) {
+      return Task.CompletedTask;
+    }
     }
 }

@@ -1,0 +1,32 @@
+using Microsoft.AspNetCore.Mvc.Testing;
+
+namespace WF_WebAdmin.Tests
+{
+    public class SiteTests : IDisposable
+    {
+        private readonly WebApplicationFactory<Program> factory = new WebApplicationFactory<Program>();
+
+        public SiteTests()
+        {
+            // un vrai serveur Kestrel, pour que la page Login lise fake-dataUsers.json par HTTP
+            factory.UseKestrel(0);
+            factory.StartServer();
+        }
+
+        [Fact]
+        public async Task Site_ServesTheLoginFormAndBlazorScript()
+        {
+            HttpClient client = factory.CreateClient();
+            Assert.Contains("▶ Connexion ◀", await client.GetStringAsync("/"));
+            (await client.GetAsync("/_framework/blazor.server.js")).EnsureSuccessStatusCode();
+        }
+
+        [Fact]
+        public async Task Error_ShowsTheRequestId()
+        {
+            Assert.Matches("Request ID :</strong> <code>.+</code>", await factory.CreateClient().GetStringAsync("/Error"));
+        }
+
+        public void Dispose() => factory.Dispose();
+    }
+}
