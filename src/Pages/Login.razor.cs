@@ -38,7 +38,7 @@ namespace WF_WebAdmin.Pages
                             uLogin.Name = u.Name;
                             uLogin.Image = u.Image;
 
-                            NavigationManager.NavigateTo(NavigationManager.BaseUri + "/accueil");
+                            NavigationManager.NavigateTo(NavigationManager.BaseUri + "accueil");
                             return;
                         }
                         else { ErrorConnexion = "Connexion échouée, le nom ou le mot de passe sont incorrectes"; }
