@@ -18,50 +18,39 @@ namespace WF_WebAdmin.Service {
       
       QuoteDTO quoterDto = converterExtension.QuoteToDTO(quote);
 
-       using (NpgsqlConnection connection = new NpgsqlConnection(_connectionString))
-      {
-          string commandText = "INSERT INTO Quote (content, langue, reason, id_source, id_caracter, id_user_verif, img_path) VALUES (@content, @langue, @reason, @source, @character, @user, @img_path)"; 
-          
-          NpgsqlCommand command = new NpgsqlCommand(commandText, connection);
-          AddParameters(command, quoterDto);
-        try
-        {
-          await connection.OpenAsync();
-          await command.ExecuteNonQueryAsync();
-        }
-        catch (Exception ex)
-        {
-            Console.WriteLine("Une erreur est survenue lors de l'ajout de la citation : " + ex.Message);
-        }
-        finally
-        {
-            await connection.CloseAsync();
-        }
-      }
+      string commandText = "INSERT INTO Quote (content, langue, reason, id_source, id_caracter, id_user_verif, img_path) VALUES (@content, @langue, @reason, @source, @character, @user, @img_path)"; 
+      await ExecuteAsync(commandText, quoterDto, "l'ajout");
       return quoterDto;
     }
     public Task RemoveQuote(Quote quote) {
         QuoteExtension converter = new QuoteExtension();
         QuoteDTO quoterdto = converter.QuoteToDTO(quote);
-        return ExecuteAsync("DELETE FROM Quote WHERE id = @id", quoterdto);
+        return ExecuteAsync("DELETE FROM Quote WHERE id = @id", quoterdto, "la suppression");
     }
     public Task validQuote(Quote quote) {
         QuoteExtension converter = new QuoteExtension();
         QuoteDTO quoterdto = converter.QuoteToDTO(quote);
-        return ExecuteAsync("UPDATE Quote SET is_valid = true WHERE id = @id", quoterdto);
+        return ExecuteAsync("UPDATE Quote SET is_valid = true WHERE id = @id", quoterdto, "la validation");
     }
     public Task updateQuote(Quote quote) {
         QuoteExtension converter = new QuoteExtension();
         QuoteDTO quoterdto = converter.QuoteToDTO(quote);
-        return ExecuteAsync("UPDATE Quote SET content = @content, langue = @langue, reason = @reason, id_source = @source, id_caracter = @character, id_user_verif = @user, img_path = @img_path WHERE id = @id", quoterdto);
+        return ExecuteAsync("UPDATE Quote SET content = @content, langue = @langue, reason = @reason, id_source = @source, id_caracter = @character, id_user_verif = @user, img_path = @img_path WHERE id = @id", quoterdto, "la modification");
     }
 
-    // exécute une modification de la table Quote avec les valeurs de la citation
-    private async Task ExecuteAsync(string commandText, QuoteDTO quoterDto) {
-      using (NpgsqlConnection connection = new NpgsqlConnection(_connectionString))
+    // exécute une commande sur la table Quote avec les valeurs de la citation
+    private async Task ExecuteAsync(string commandText, QuoteDTO quoterDto, string action) {
+       using (NpgsqlConnection connection = new NpgsqlConnection(_connectionString))
       {
-        NpgsqlCommand command = new NpgsqlCommand(commandText, connection);
-        AddParameters(command, quoterDto);
+          NpgsqlCommand command = new NpgsqlCommand(commandText, connection);
+          command.Parameters.AddWithValue("id", quoterDto.Id);
+          command.Parameters.AddWithValue("content", quoterDto.Content);
+          command.Parameters.AddWithValue("langue", quoterDto.Langue);
+          command.Parameters.AddWithValue("reason", quoterDto.Reason);
+          command.Parameters.AddWithValue("source", quoterDto.TitleSrc);
+          command.Parameters.AddWithValue("character", quoterDto.Charac);
+          command.Parameters.AddWithValue("user", quoterDto.UserVerif);
+          command.Parameters.AddWithValue("img_path", quoterDto.ImgPath);
         try
         {
           await connection.OpenAsync();
@@ -69,24 +58,13 @@ namespace WF_WebAdmin.Service {
         }
         catch (Exception ex)
         {
-            Console.WriteLine("Une erreur est survenue lors de la modification de la citation : " + ex.Message);
+            Console.WriteLine("Une erreur est survenue lors de " + action + " de la citation : " + ex.Message);
         }
         finally
         {
             await connection.CloseAsync();
         }
       }
-    }
-
-    private static void AddParameters(NpgsqlCommand command, QuoteDTO quoterDto) {
-      command.Parameters.AddWithValue("id", quoterDto.Id);
-      command.Parameters.AddWithValue("content", quoterDto.Content);
-      command.Parameters.AddWithValue("langue", quoterDto.Langue);
-      command.Parameters.AddWithValue("reason", quoterDto.Reason);
-      command.Parameters.AddWithValue("source", quoterDto.TitleSrc);
-      command.Parameters.AddWithValue("character", quoterDto.Charac);
-      command.Parameters.AddWithValue("user", quoterDto.UserVerif);
-      command.Parameters.AddWithValue("img_path", quoterDto.ImgPath);
     }
     }
 }
