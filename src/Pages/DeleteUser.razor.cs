@@ -1,5 +1,6 @@
 using Microsoft.AspNetCore.Components;
 using System.Net.Http.Json;
+using System.Text.Json;
 using Npgsql;
 using System;
 using WF_WebAdmin.Model;
@@ -13,13 +14,13 @@ namespace WF_WebAdmin.Pages
     {
         [Inject] public HttpClient? Http { get; set; }
 
-        // on utilise HttpClient et on injecte NavigationManager pour charger des données de fake-data.json dans wwwroot
+        // fake-dataUsers.json est lu sur le serveur, hors de wwwroot, pour ne pas servir les mots de passe
         [Inject] public NavigationManager? NavigationManager { get; set; }
         private List<User>? users;
 
         protected override async Task OnInitializedAsync()
         {
-            users = await Http.GetFromJsonAsync<List<User>>(NavigationManager.BaseUri + "fake-dataUsers.json");
+            users = JsonSerializer.Deserialize<List<User>>(await File.ReadAllTextAsync(Path.Combine(AppContext.BaseDirectory, "fake-dataUsers.json")));
         }
 
         private bool showPopupDelete = false;

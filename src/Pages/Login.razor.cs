@@ -4,6 +4,7 @@ using Microsoft.AspNetCore.Components.Forms;
 using System.ComponentModel.DataAnnotations;
 using System;
 using System.Net.Http.Json;
+using System.Text.Json;
 
 namespace WF_WebAdmin.Pages
 {
@@ -14,14 +15,14 @@ namespace WF_WebAdmin.Pages
         [Inject] public UserLogin? uLogin { get; set; }
         [Inject] public HttpClient? Http { get; set; }
 
-        // on utilise HttpClient et on injecte NavigationManager pour charger des données de fake-data.json dans wwwroot
+        // on injecte NavigationManager pour aller à l'accueil ; fake-dataUsers.json est lu sur le serveur, hors de wwwroot, pour ne pas servir les mots de passe
         [Inject] public NavigationManager? NavigationManager { get; set; }
         private string? ErrorConnexion;
         private List<UserLogin>? usersConnexion;
 
         protected override async Task OnInitializedAsync()
         {
-            usersConnexion = await Http.GetFromJsonAsync<List<UserLogin>>(NavigationManager.BaseUri + "fake-dataUsers.json");
+            usersConnexion = JsonSerializer.Deserialize<List<UserLogin>>(await File.ReadAllTextAsync(Path.Combine(AppContext.BaseDirectory, "fake-dataUsers.json")));
         }
 
         public void validlogin()

@@ -42,15 +42,15 @@ namespace WF_WebAdmin.Service {
     private async Task ExecuteAsync(string commandText, QuoteDTO quoterDto, string action) {
        using (NpgsqlConnection connection = new NpgsqlConnection(_connectionString))
       {
-          NpgsqlCommand command = new NpgsqlCommand(commandText, connection);
+          using NpgsqlCommand command = new NpgsqlCommand(commandText, connection);
           command.Parameters.AddWithValue("id", quoterDto.Id);
-          command.Parameters.AddWithValue("content", quoterDto.Content);
-          command.Parameters.AddWithValue("langue", quoterDto.Langue);
-          command.Parameters.AddWithValue("reason", quoterDto.Reason);
-          command.Parameters.AddWithValue("source", quoterDto.TitleSrc);
-          command.Parameters.AddWithValue("character", quoterDto.Charac);
+          command.Parameters.AddWithValue("content", quoterDto.Content ?? (object)DBNull.Value);
+          command.Parameters.AddWithValue("langue", quoterDto.Langue ?? (object)DBNull.Value);
+          command.Parameters.AddWithValue("reason", quoterDto.Reason ?? (object)DBNull.Value);
+          command.Parameters.AddWithValue("source", quoterDto.TitleSrc ?? (object)DBNull.Value);
+          command.Parameters.AddWithValue("character", quoterDto.Charac ?? (object)DBNull.Value);
           command.Parameters.AddWithValue("user", quoterDto.UserVerif);
-          command.Parameters.AddWithValue("img_path", quoterDto.ImgPath);
+          command.Parameters.AddWithValue("img_path", quoterDto.ImgPath ?? (object)DBNull.Value);
         try
         {
           await connection.OpenAsync();
@@ -59,6 +59,7 @@ namespace WF_WebAdmin.Service {
         catch (Exception ex)
         {
             Console.WriteLine("Une erreur est survenue lors de " + action + " de la citation : " + ex.Message);
+            throw;
         }
         finally
         {

@@ -24,6 +24,7 @@ namespace WF_WebAdmin.Tests
         public void Login_LandsOnAccueilOnlyForAnAdministrator(string name, string mdp, string uri, string error)
         {
             var cut = ctx.Render<Login>();
+            cut.WaitForState(() => cut.RenderCount > 1); // attend la lecture de fake-dataUsers.json
             cut.Find("#name").Change(name);
             cut.Find("input[type=password]").Change(mdp);
             cut.Find("form").Submit();

@@ -32,6 +32,12 @@ namespace WF_WebAdmin.Tests
             await service.AddQuoteAsync(quote);
             object[]? row = await ReadAsync("content", quote.Content!);
             Assert.Equal(new object[] { quote.Content!, "fr", "Citation culte", "Dune", "Paul Atréides", 1, "placeholder.png", false }, row![1..]);
+
+            // une citation sans image est enregistrée aussi
+            quote = NewQuote();
+            quote.ImgPath = null;
+            await service.AddQuoteAsync(quote);
+            Assert.Equal(DBNull.Value, (await ReadAsync("content", quote.Content!))![7]);
         }
 
         [Fact]

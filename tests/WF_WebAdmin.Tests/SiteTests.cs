@@ -8,7 +8,7 @@ namespace WF_WebAdmin.Tests
 
         public SiteTests()
         {
-            // un vrai serveur Kestrel, pour que la page Login lise fake-dataUsers.json par HTTP
+            // un vrai serveur Kestrel, comme dotnet run
             factory.UseKestrel(0);
             factory.StartServer();
         }
@@ -19,6 +19,12 @@ namespace WF_WebAdmin.Tests
             HttpClient client = factory.CreateClient();
             Assert.Contains("▶ Connexion ◀", await client.GetStringAsync("/"));
             (await client.GetAsync("/_framework/blazor.server.js")).EnsureSuccessStatusCode();
+        }
+
+        [Fact]
+        public async Task Site_DoesNotServeThePasswords()
+        {
+            Assert.Equal(System.Net.HttpStatusCode.NotFound, (await factory.CreateClient().GetAsync("/fake-dataUsers.json")).StatusCode);
         }
 
         [Fact]
