@@ -5,7 +5,11 @@ cd "$(dirname "$0")"
 if ! command -v pg_ctlcluster > /dev/null; then
   apt-get update && DEBIAN_FRONTEND=noninteractive apt-get install -y postgresql
 fi
-pg_isready -q -h localhost -p 5432 || pg_ctlcluster 15 main start
+if ! pg_isready -q -h localhost -p 5432; then
+  # Un serveur arrêté brutalement laisse son verrou de socket, qui empêche le démarrage.
+  rm -f /var/run/postgresql/.s.PGSQL.5432.lock
+  pg_ctlcluster 15 main start
+fi
 sql() { runuser -u postgres -- psql -qtAc "$1"; }
 sql "SELECT 1 FROM pg_roles WHERE rolname = 'quote_admin'" | grep -q 1 ||
   sql "CREATE ROLE quote_admin LOGIN PASSWORD '<password>'"
