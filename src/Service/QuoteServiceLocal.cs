@@ -44,13 +44,14 @@ namespace WF_WebAdmin.Service {
       {
           using NpgsqlCommand command = new NpgsqlCommand(commandText, connection);
           command.Parameters.AddWithValue("id", quoterDto.Id);
-          command.Parameters.AddWithValue("content", quoterDto.Content ?? (object)DBNull.Value);
-          command.Parameters.AddWithValue("langue", quoterDto.Langue ?? (object)DBNull.Value);
-          command.Parameters.AddWithValue("reason", quoterDto.Reason ?? (object)DBNull.Value);
-          command.Parameters.AddWithValue("source", quoterDto.TitleSrc ?? (object)DBNull.Value);
-          command.Parameters.AddWithValue("character", quoterDto.Charac ?? (object)DBNull.Value);
+          command.Parameters.AddWithValue("content", quoterDto.Content);
+          command.Parameters.AddWithValue("langue", quoterDto.Langue);
+          command.Parameters.AddWithValue("reason", quoterDto.Reason);
+          command.Parameters.AddWithValue("source", quoterDto.TitleSrc);
+          command.Parameters.AddWithValue("character", quoterDto.Charac);
           command.Parameters.AddWithValue("user", quoterDto.UserVerif);
-          command.Parameters.AddWithValue("img_path", quoterDto.ImgPath ?? (object)DBNull.Value);
+          command.Parameters.AddWithValue("img_path", quoterDto.ImgPath);
+          foreach (NpgsqlParameter parameter in command.Parameters) parameter.Value ??= DBNull.Value; // une valeur absente est enregistrée NULL
         try
         {
           await connection.OpenAsync();
