@@ -6,13 +6,6 @@ namespace WF_WebAdmin.Tests
     {
         private readonly WebApplicationFactory<Program> factory = new WebApplicationFactory<Program>();
 
-        public SiteTests()
-        {
-            // un vrai serveur Kestrel, comme dotnet run
-            factory.UseKestrel(0);
-            factory.StartServer();
-        }
-
         [Fact]
         public async Task Site_ServesTheLoginFormAndBlazorScript()
         {
