@@ -16,41 +16,41 @@ namespace WF_WebAdmin.Service {
     public async Task<QuoteDTO> AddQuoteAsync(Quote quote) {
       QuoteExtension converterExtension = new QuoteExtension();
       
-      QuoteDTO quoterDto = converterExtension.QuoteToDTO(quote);
+      QuoteDTO quoteDto = converterExtension.QuoteToDTO(quote);
 
       string commandText = "INSERT INTO Quote (content, langue, reason, id_source, id_caracter, id_user_verif, img_path) VALUES (@content, @langue, @reason, @source, @character, @user, @img_path)"; 
-      await ExecuteAsync(commandText, quoterDto, "l'ajout");
-      return quoterDto;
+      await ExecuteAsync(commandText, quoteDto, "l'ajout");
+      return quoteDto;
     }
     public Task RemoveQuote(Quote quote) {
         QuoteExtension converter = new QuoteExtension();
-        QuoteDTO quoterdto = converter.QuoteToDTO(quote);
-        return ExecuteAsync("DELETE FROM Quote WHERE id = @id", quoterdto, "la suppression");
+        QuoteDTO quoteDto = converter.QuoteToDTO(quote);
+        return ExecuteAsync("DELETE FROM Quote WHERE id = @id", quoteDto, "la suppression");
     }
     public Task validQuote(Quote quote) {
         QuoteExtension converter = new QuoteExtension();
-        QuoteDTO quoterdto = converter.QuoteToDTO(quote);
-        return ExecuteAsync("UPDATE Quote SET is_valid = true WHERE id = @id", quoterdto, "la validation");
+        QuoteDTO quoteDto = converter.QuoteToDTO(quote);
+        return ExecuteAsync("UPDATE Quote SET is_valid = true WHERE id = @id", quoteDto, "la validation");
     }
     public Task updateQuote(Quote quote) {
         QuoteExtension converter = new QuoteExtension();
-        QuoteDTO quoterdto = converter.QuoteToDTO(quote);
-        return ExecuteAsync("UPDATE Quote SET content = @content, langue = @langue, reason = @reason, id_source = @source, id_caracter = @character, id_user_verif = @user, img_path = @img_path WHERE id = @id", quoterdto, "la modification");
+        QuoteDTO quoteDto = converter.QuoteToDTO(quote);
+        return ExecuteAsync("UPDATE Quote SET content = @content, langue = @langue, reason = @reason, id_source = @source, id_caracter = @character, id_user_verif = @user, img_path = @img_path WHERE id = @id", quoteDto, "la modification");
     }
 
     // exécute une commande sur la table Quote avec les valeurs de la citation
-    private async Task ExecuteAsync(string commandText, QuoteDTO quoterDto, string action) {
+    private async Task ExecuteAsync(string commandText, QuoteDTO quoteDto, string action) {
        using (NpgsqlConnection connection = new NpgsqlConnection(_connectionString))
       {
           using NpgsqlCommand command = new NpgsqlCommand(commandText, connection);
-          command.Parameters.AddWithValue("id", quoterDto.Id);
-          command.Parameters.AddWithValue("content", quoterDto.Content);
-          command.Parameters.AddWithValue("langue", quoterDto.Langue);
-          command.Parameters.AddWithValue("reason", quoterDto.Reason);
-          command.Parameters.AddWithValue("source", quoterDto.TitleSrc);
-          command.Parameters.AddWithValue("character", quoterDto.Charac);
-          command.Parameters.AddWithValue("user", quoterDto.UserVerif);
-          command.Parameters.AddWithValue("img_path", quoterDto.ImgPath);
+          command.Parameters.AddWithValue("id", quoteDto.Id);
+          command.Parameters.AddWithValue("content", quoteDto.Content);
+          command.Parameters.AddWithValue("langue", quoteDto.Langue);
+          command.Parameters.AddWithValue("reason", quoteDto.Reason);
+          command.Parameters.AddWithValue("source", quoteDto.TitleSrc);
+          command.Parameters.AddWithValue("character", quoteDto.Charac);
+          command.Parameters.AddWithValue("user", quoteDto.UserVerif);
+          command.Parameters.AddWithValue("img_path", quoteDto.ImgPath);
           foreach (NpgsqlParameter parameter in command.Parameters) parameter.Value ??= DBNull.Value; // une valeur absente est enregistrée NULL
         try
         {
